@@ -85,12 +85,8 @@ public class UIManager : MonoBehaviour
     {
         StartCoroutine(GameOverCoroutine());
         Debug.Log("netx level...........");
-        Action complate = () =>
-        {
-
-        };
         // The ad is requested at once, about two seconds before the game-over panel appears.
-        SigmobAd.instance.PlayRewardAd(complate, null);
+        SigmobAd.instance.PlayRewardAd(() => { }, null);
     }
 
     IEnumerator GameOverCoroutine()
